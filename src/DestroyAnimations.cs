@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyAnimations : MonoBehaviour {
+
+    public void Destroy()
+    {
+        Destroy(gameObject);
+    }
+}

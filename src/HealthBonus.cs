@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class HealthBonus : MonoBehaviour {
+
+	BonusUsing _BU;
+	HealthPlayer _HP;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+	void OnTriggerEnter2D(Collider2D other)
+	{
+	if(other.gameObject.tag == "Player")
+		{
+			
+				other.GetComponent<BonusUsing>().BonusActiveShield = false;
+				other.GetComponent<BonusUsing>().BonusActiveHealth = true;
+				other.GetComponent<HealthPlayer>().IsBonus = true;
+				Destroy(this.gameObject);
+			
+		}
+	
+	
+	}
+}
