@@ -41,7 +41,7 @@ public class Baiker_1stage : MonoBehaviour {
         {
 
             mg.ObjectsList.Remove(gameObject);
-            mg.GetComponent<ManagerUi>().panelGameOver.countKill =1;
+            mg.GetComponent<ManagerUi>().panelGameOver.countKill++;
             mb.SpawnsBolts(10, transform.position);
            
             mg.AddScore(scorePrice);                  

@@ -37,7 +37,7 @@ public class HealhEnemy : MonoBehaviour //отслеживание здоров�
 		if (HP <= 0)
 		{
 			mg.ObjectsList.Remove(gameObject);
-			mg.GetComponent<ManagerUi>().panelGameOver.countKill = 1;
+			mg.GetComponent<ManagerUi>().panelGameOver.countKill++;
 			mb.SpawnsBolts(10, transform.position);
 			mg.AddScore(scorePrice);
 			Instantiate(boom, transform.position, transform.rotation);
