@@ -50,7 +50,6 @@ public class BossManager : MonoBehaviour //управляет состояния
 		if (State == 1)
 		{
 			Gun.SetActive(false);
-			StartCoroutine(State1());
 		}
 
 		if (State == 2)

@@ -1,6 +1,7 @@
 /*
  * Escape toggles the pause menu and the resume button closes it. Each time, the panel, cursor
- * visibility and Time.timeScale change together, and IsPaused records the current state.
+ * visibility and Time.timeScale change together, and IsPaused records the current state. Once
+ * ManagerGame.NoPause is set (the level is won or lost), Escape opens no pause menu.
  */
 using UnityEngine;
 
@@ -13,7 +14,7 @@ public class Pause : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject.FindGameObjectWithTag("MG").GetComponent<ManagerGame>();
+        _MG = GameObject.FindGameObjectWithTag("MG").GetComponent<ManagerGame>();
         PauseMenuPanel.SetActive(false);
         // Time.timeScale persists across scene loads, so leaving from the pause menu would
         // otherwise start this scene frozen.
@@ -24,7 +25,7 @@ public class Pause : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !_MG.NoPause)
         {
             if (!IsPaused)
             {
