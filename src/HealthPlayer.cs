@@ -1,7 +1,7 @@
 /*
- * Holds the player's health and shows it on HPSlider. SetDamagePlayer takes the damage off HP, a
- * negative amount heals, and nothing is taken while the shield from CallNoDamage is up. At 0 HP the
- * game is over: the player hides, the game-over panel and the cursor show, and pause is off.
+ * Holds the player's health and shows it on HPSlider. SetDamagePlayer takes the damage off HP, and
+ * a negative amount heals. The shield from CallNoDamage holds off damage only, not a heal. At 0 HP
+ * the game is over: the player hides, the game-over panel and the cursor show, and pause is off.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,7 +26,7 @@ public class HealthPlayer : MonoBehaviour //здоровье игрока, щи�
 
 	public void SetDamagePlayer (float damage)
 	{
-		if (NoDamage)
+		if (NoDamage && damage > 0)
 		{
 			return;
 		}

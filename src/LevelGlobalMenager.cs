@@ -155,18 +155,6 @@ public class LevelGlobalMenager : MonoBehaviour
 
     void Start()
     {
-        PlayerPrefs.SetFloat("SavedLVL1Record", RecordTimeLvl1);
-        PlayerPrefs.SetFloat("SavedLVL2Record", RecordTimeLvl2);
-        PlayerPrefs.SetFloat("SavedLVL3Record", RecordTimeLvl3);
-        PlayerPrefs.SetFloat("SavedLVL4Record", RecordTimeLvl4);
-        PlayerPrefs.SetFloat("SavedLVL5Record", RecordTimeLvl5);
-        PlayerPrefs.SetFloat("SavedLVL6Record", RecordTimeLvl6);
-        PlayerPrefs.SetFloat("SavedLVL7Record", RecordTimeLvl7);
-        PlayerPrefs.SetFloat("SavedLVL8Record", RecordTimeLvl8);
-        PlayerPrefs.SetFloat("SavedLVL9Record", RecordTimeLvl9);
-        PlayerPrefs.SetFloat("SavedLVL10Record", RecordTimeLvl10);
-        PlayerPrefs.Save();
-
         RecordTimeLvl1 = PlayerPrefs.GetFloat("SavedLVL1Record");
         RecordTimeLvl2 = PlayerPrefs.GetFloat("SavedLVL2Record");
         RecordTimeLvl3 = PlayerPrefs.GetFloat("SavedLVL3Record");

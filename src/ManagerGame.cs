@@ -1,9 +1,11 @@
 /*
  * Holds the level score and drives its UI, refreshing the progress slider, percent texts, score
  * and time labels every frame from Score and from the LevelTimer on the same object. AddScore is
- * the only path that raises Score. When Score reaches scoreNext, it ends the level, hides the
- * gameplay objects, saves the LevelTimer time and adds the score to the saved "PPTS" total.
- * DestroyZone removes entries from ObjectsList, and DeactiveObjects hides them on a win.
+ * the only path that raises Score, and it changes nothing once the level has ended: the win here
+ * and the game over in HealthPlayer both set NoPause. When Score reaches scoreNext, it ends the
+ * level, hides the gameplay objects, saves the LevelTimer time and adds the score to the saved
+ * "PPTS" total. DestroyZone removes entries from ObjectsList, and DeactiveObjects hides them on a
+ * win.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -56,6 +58,10 @@ public class ManagerGame : MonoBehaviour
     }
     public void AddScore(int AddScore)
     {
+        if (NoPause)
+        {
+            return;
+        }
         Score += AddScore;
         txtScore.text = Score.ToString();
         WinPTS.text = Score.ToString();

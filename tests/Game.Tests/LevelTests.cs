@@ -144,6 +144,9 @@ public class LevelTests : SceneTest
         Assert.True(FadeInOut.sceneEnd && mg.NoPause);
         Run(1);
         Assert.Equal(time, lt.CurrentTime);
+        mg.AddScore(100);
+        Assert.Equal("200", mg.WinPTS.text);
+        Assert.Equal(250f, PlayerPrefs.GetFloat("PPTS"));
     }
 
     [Fact]
@@ -348,6 +351,7 @@ public class LevelTests : SceneTest
         Assert.True(bonus.BonusImageHealth.activeSelf && hp.IsBonus);
         Assert.False(bonus.partHealth.isPlaying);
 
+        hp.CallNoDamage();
         EngineHost.Press(KeyCode.Q);
         Step();
         Assert.Equal(80f, hp.HP);

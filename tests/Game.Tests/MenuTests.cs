@@ -125,18 +125,24 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void LevelRecords_TakeANewerBetterTime_AndLightStarsByThresholds()
+    public void LevelRecords_KeepTheBestTime_AndLightStarsByThresholds()
     {
+        PlayerPrefs.SetFloat("SavedLVL1Record", 1000000000);
         PlayerPrefs.SetFloat("SavedLVL1NewTime", 50);
-        LevelGlobalMenager global = Fill(Obj("LevelSelect").AddComponent<LevelGlobalMenager>(), false);
-        global.Level1_1star_time = 100;
-        global.Level1_2stars_time = 60;
-        global.Level1_3stars_time = 40;
-        Step(2);
-        Assert.Equal("50", global.TextLvl1.text);
-        Assert.Equal(50f, PlayerPrefs.GetFloat("SavedLVL1Record"));
-        Assert.True(global.Star1_1.activeSelf && global.Star2_1.activeSelf);
-        Assert.False(global.Star3_1.activeSelf);
+        LevelGlobalMenager global = null;
+        for (int start = 0; start < 2; start++)
+        {
+            if (global != null) GameObject.Destroy(global.gameObject);
+            global = Fill(Obj("LevelSelect").AddComponent<LevelGlobalMenager>(), false);
+            global.Level1_1star_time = 100;
+            global.Level1_2stars_time = 60;
+            global.Level1_3stars_time = 50;
+            Step(2);
+            Assert.Equal("50", global.TextLvl1.text);
+            Assert.Equal(50f, PlayerPrefs.GetFloat("SavedLVL1Record"));
+            Assert.True(global.Star1_1.activeSelf && global.Star2_1.activeSelf && global.Star3_1.activeSelf);
+            PlayerPrefs.SetFloat("SavedLVL1NewTime", 70);
+        }
     }
 
     [Fact]
