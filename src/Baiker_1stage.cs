@@ -37,7 +37,7 @@ public class Baiker_1stage : MonoBehaviour {
         StartCoroutine(Fade());
 
         HP -= damage;
-        if (HP <= 0)
+        if (HP <= 0 && HP + damage > 0)
         {
 
             mg.ObjectsList.Remove(gameObject);

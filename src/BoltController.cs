@@ -28,9 +28,9 @@ public class BoltController : MonoBehaviour //двигает болт к про�
 		tr.position = Vector2.MoveTowards(tr.position, TargetPos, Time.deltaTime * SpeedMove);
 
 		// Both coordinates must reach the midpoint before the target switches to EndPos.
-		if (tr.position.x >= midlePos.x)
+		if (tr.position.x == midlePos.x)
 		{
-			if (tr.position.y >= midlePos.y)
+			if (tr.position.y == midlePos.y)
 			{
 				TargetPos = EndPos;
 				StartCoroutine(Fade());

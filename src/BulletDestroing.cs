@@ -30,7 +30,7 @@ public class BulletDestroing : MonoBehaviour {
         StartCoroutine(Fade());
 
         HP -= damage;
-        if (HP <= 0)
+        if (HP <= 0 && HP + damage > 0)
         {
 
             mg.ObjectsList.Remove(gameObject);           

@@ -32,9 +32,9 @@ public class HealhEnemy : MonoBehaviour //отслеживание здоров�
 	{
 		StartCoroutine(Fade());
 		HP = HP - damage;
-		// Any hit that leaves HP at or below zero runs this sequence, so with Destroed false a
-		// further hit runs it again.
-		if (HP <= 0)
+		// Only the hit that takes HP to zero or below runs this sequence, so with Destroed false a
+		// further hit does not run it again.
+		if (HP <= 0 && HP + damage > 0)
 		{
 			mg.ObjectsList.Remove(gameObject);
 			mg.GetComponent<ManagerUi>().panelGameOver.countKill++;

@@ -57,8 +57,8 @@ public class LoadingScreen : MonoBehaviour
         // While activation is held back, Unity reports progress up to 0.9 and stays there, so
         // loaded only turns true when nextprog is at most 0.9.
         async = SceneManager.LoadSceneAsync(loadingLevel);
-        yield return true;
         async.allowSceneActivation = false;
+        yield return true;
 
     }
 

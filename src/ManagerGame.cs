@@ -105,7 +105,7 @@ public class ManagerGame : MonoBehaviour
     /// </summary>
     public void ClearingList()
     {
-        for (int i = 0; i < ObjectsList.Count; i++)
+        for (int i = ObjectsList.Count - 1; i >= 0; i--)
         {
             if (ObjectsList[i] == null)
             {

@@ -38,7 +38,7 @@ public class PulemetRotae : MonoBehaviour
             timeR = _time;
         }
 
-        transform.localRotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0, 0, zRand), speed * Time.deltaTime);
+        transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(0, 0, zRand), speed * Time.deltaTime);
     }
 
    

@@ -28,12 +28,12 @@ public class StarCounter : MonoBehaviour {
 		RecordTimeLvl8 = PlayerPrefs.GetFloat("SavedLVL8Record");
 		RecordTimeLvl9 = PlayerPrefs.GetFloat("SavedLVL9Record");
 		RecordTimeLvl10 = PlayerPrefs.GetFloat("SavedLVL10Record");
-		PlayerPrefs.SetInt("SC",StarsCount);
-		PlayerPrefs.Save();
 
 		if (RecordTimeLvl1 <= 61.0f) {
 			StarsCount = StarsCount + 3;
 		}
+		PlayerPrefs.SetInt("SC",StarsCount);
+		PlayerPrefs.Save();
 		
 	}
 	

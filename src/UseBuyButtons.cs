@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class UseBuyButtons : MonoBehaviour {
 
-	public float PlayerPTS = PlayerPrefs.GetFloat("PPTS");
+	public float PlayerPTS;
 	public int UsingSkin;
 	public Text PPTStxt;
 

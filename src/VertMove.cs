@@ -41,7 +41,7 @@ public class VertMove : MonoBehaviour //для врага задает случ�
 			RandRotate(0, -30);
 		}
 
-		tr.Translate(-transform.right * speed * Time.deltaTime);
+		tr.Translate(-Vector3.right * speed * Time.deltaTime);
 	}
 
 	void RandRotate(float min, float max)

@@ -262,6 +262,9 @@ public class LevelTests : SceneTest
         UnityEngine.Random.InitState(1);
         GameObject mover = Obj("Mover", "Untagged", 0, 0);
         EngineHost.SetField(mover.AddComponent<VertMove>(), "speed", 3f);
+        Step();
+        Vector3 moved = -mover.transform.position, back = mover.transform.right;
+        Assert.True(back.y != 0 && Math.Abs(moved.x * back.y - moved.y * back.x) < 1e-5f);
         float low = 0, high = 0;
         for (int i = 0; i < 1200; i++)
         {

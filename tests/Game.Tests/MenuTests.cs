@@ -180,6 +180,7 @@ public class MenuTests : SceneTest
         StarCounter stars = Obj("Stars").AddComponent<StarCounter>();
         Step();
         Assert.Equal(3, stars.StarsCount);
+        Assert.Equal(3, PlayerPrefs.GetInt("SC"));
 
         PlayerPrefs.SetFloat("SavedLVL1Record", 61.5f);
         stars = Obj("Stars").AddComponent<StarCounter>();
