@@ -40,7 +40,7 @@ public class BossBombSpawn : MonoBehaviour //создает ракеты и бо
 			yield return new WaitForSeconds(TimeSpawnRareEnemy);
 			// Integer Random.Range excludes its upper bound, so the index always stays inside the
 			// array.
-			GameObject newRareEnemy = Instantiate(RareEnemy[Random.Range(0, RareEnemy.Length)]) as GameObject;
+			GameObject newRareEnemy = Instantiate(RareEnemy[Random.Range(0, RareEnemy.Length)]);
 			newRareEnemy.transform.position = new Vector2(transform.position.x, 0);	
 			StartCoroutine(SpawnRareEnemy());
 		}
@@ -52,7 +52,7 @@ public class BossBombSpawn : MonoBehaviour //создает ракеты и бо
 		if (isSpawnUniqueEnemy)
 		{
 			yield return new WaitForSeconds(TimeSpawnUniqueEnemy);
-			GameObject newUniqueEnemy = Instantiate(UniqueEnemy[Random.Range(0, UniqueEnemy.Length)]) as GameObject;
+			GameObject newUniqueEnemy = Instantiate(UniqueEnemy[Random.Range(0, UniqueEnemy.Length)]);
 			newUniqueEnemy.transform.position = new Vector2(transform.position.x, Random.Range(SpawnPositionUniqueEnemy.MinY, SpawnPositionUniqueEnemy.MaxY));	
 			StartCoroutine(SpawnUniqueEnemy());
 		}
