@@ -1,6 +1,6 @@
 /*
  * Flies a bolt first to a random midpoint set by SetMidlePos and then on to EndPos. The bolt is
- * hidden once it is at or past EndPos in both axes, and it fades after it has passed the midpoint.
+ * hidden once it is at or past EndPos in both axes, and it fades once it has reached the midpoint.
  */
 using UnityEngine;
 using System.Collections;
